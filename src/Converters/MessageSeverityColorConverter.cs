@@ -17,9 +17,9 @@ public class MessageSeverityColorConverter : IValueConverter
             // own arm to get a colour.
             return severity switch
             {
-                ImportDataResponse.Severity.INFO => System.Drawing.Brushes.Green,
-                ImportDataResponse.Severity.WARNING => System.Drawing.Brushes.Orange,
-                ImportDataResponse.Severity.ERROR => System.Drawing.Brushes.Red,
+                ImportDataResponse.Severity.INFO => System.Windows.Media.Brushes.Green,
+                ImportDataResponse.Severity.WARNING => System.Windows.Media.Brushes.Orange,
+                ImportDataResponse.Severity.ERROR => System.Windows.Media.Brushes.Red,
                 _ => System.Windows.DependencyProperty.UnsetValue,
             };
         }

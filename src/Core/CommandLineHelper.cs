@@ -12,11 +12,16 @@ internal sealed class CommandLineHelper
     /// </summary>
     public bool ShouldExit { get; private set; } = false;
 
+    /// <summary>
+    /// The path given to add-file, which the app queues for upload.
+    /// </summary>
+    public string? FilePath { get; private set; }
+
     internal void RunCommandLineCommands(string[] args)
     {
         var root = new RootCommand("");
 
-        root.Add(new Command("register-menu", "Register a 'Send to Server' context menu option for a specified file type")
+        root.Add(new Command("register-menu", "Register a 'Send to Server' context menu option for a specified file type") { new Argument<string>("extension", "The file type, such as .txt") }
             .WithHandler(CommandHandler.Create<string>(ExecuteRegisterMenuCommand)));
 
         root.Add(new Command("register-all", "Register a 'Send to Server' context menu for ALL file types")
@@ -43,8 +48,9 @@ internal sealed class CommandLineHelper
     /// <summary>
     /// Leaves ShouldExit false, so the app keeps starting after this command.
     /// </summary>
-    private void ExecuteAddFileCommand(string obj)
+    private void ExecuteAddFileCommand(string path)
     {
+        FilePath = path;
     }
 
     private void ExecuteRegisterDirectoriesCommand()
@@ -78,18 +84,18 @@ internal sealed class CommandLineHelper
         ShouldExit = true;
     }
 
-    private void ExecuteRegisterMenuCommand(string? obj)
+    private void ExecuteRegisterMenuCommand(string? extension)
     {
         // Only dotted extensions such as ".txt" are accepted. Null or "txt" is rejected without
         // setting ShouldExit.
-        if (obj == null || !obj.StartsWith("."))
+        if (extension == null || !extension.StartsWith("."))
         {
             Console.Error.WriteLine("Invalid file type provided.");
             return;
         }
 
         WindowsContextMenuHandler handler = new WindowsContextMenuHandler();
-        handler.RegisterForFiletype(obj);
+        handler.RegisterForFiletype(extension);
         Console.WriteLine("Register succeeded.");
         ShouldExit = true;
     }

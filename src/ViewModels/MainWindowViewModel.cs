@@ -26,12 +26,13 @@ public partial class MainWindowViewModel : ObservableObject,
     public string ApplicationVersion => Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
     WelcomePage? _welcomePage;
-    ChooseProjectPage? _chooseProjectPage;
-    NewProjectPage? _newProjectPage;
+    ChooseBuildingPage? _chooseBuildingPage;
+    NewBuildingPage? _newBuildingPage;
     FileUploadPage? _fileUploadPage;
     DonePage? _donePage;
     ImportDblPage? _importDblPage;
     ImportEjbPage? _importEjbPage;
+    ImportMwfPage? _importMwfPage;
 
     public MainWindowViewModel()
     {
@@ -52,14 +53,14 @@ public partial class MainWindowViewModel : ObservableObject,
         // Pages are matched by reference, so each field must hold the exact instance now in the
         // frame. A content that matches no field leaves the frame where it is.
         if (current == _welcomePage)
-            NavFrame.Navigate(_chooseProjectPage = new ChooseProjectPage());
-        else if (current == _chooseProjectPage)
+            NavFrame.Navigate(_chooseBuildingPage = new ChooseBuildingPage());
+        else if (current == _chooseBuildingPage)
             NavFrame.Navigate(_fileUploadPage = new FileUploadPage());
         else if (current == _fileUploadPage)
             NavFrame.Navigate(_donePage ??= new DonePage());
         else if (current == _donePage)
             NavFrame.Navigate(_welcomePage);
-        else if (current == _importDblPage || current == _importEjbPage)
+        else if (current == _importDblPage || current == _importEjbPage || current == _importMwfPage)
             NavFrame.Navigate(_fileUploadPage = new FileUploadPage());
     }
 
@@ -70,15 +71,19 @@ public partial class MainWindowViewModel : ObservableObject,
 
     public void Receive(NavigateToPageMessage message)
     {
-        // Only these four page types are routed; any other type throws.
-        if (message.PageType == typeof(NewProjectPage))
-            NavFrame!.Navigate(_newProjectPage = new NewProjectPage());
+        // Only these six page types are routed; any other type throws.
+        if (message.PageType == typeof(NewBuildingPage))
+            NavFrame!.Navigate(_newBuildingPage = new NewBuildingPage());
         else if (message.PageType == typeof(ImportDblPage))
             NavFrame!.Navigate(_importDblPage = new ImportDblPage());
         else if (message.PageType == typeof(ImportEjbPage))
             NavFrame!.Navigate(_importEjbPage = new ImportEjbPage());
-        else if (message.PageType == typeof(ChooseProjectPage))
-            NavFrame!.Navigate(_chooseProjectPage = new ChooseProjectPage());
+        else if (message.PageType == typeof(ImportMwfPage))
+            NavFrame!.Navigate(_importMwfPage = new ImportMwfPage());
+        else if (message.PageType == typeof(FileUploadPage))
+            NavFrame!.Navigate(_fileUploadPage = new FileUploadPage());
+        else if (message.PageType == typeof(ChooseBuildingPage))
+            NavFrame!.Navigate(_chooseBuildingPage = new ChooseBuildingPage());
         else
             throw new Exception("Unknown navigation page, please make sure it is set!");
     }

@@ -8,8 +8,10 @@ namespace Gatekeeper.Core.IPC
 {
 	public class IpcServer : IDisposable
 	{
+		public const string PipeName = "gatekeeper.example";
+
 		private readonly NamedPipeServerStream _server =
-			new("gatekeeper.example", PipeDirection.In);
+			new(PipeName, PipeDirection.In);
 
 		public event EventHandler<DataReceivedEventArgs>? Received;
 

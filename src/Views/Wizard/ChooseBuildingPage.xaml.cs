@@ -1,5 +1,7 @@
 namespace Gatekeeper.Views.Wizard;
 
+using Gatekeeper.ViewModels.Wizard;
+using Microsoft.Extensions.DependencyInjection;
 using System.Windows.Controls;
 
 public partial class ChooseBuildingPage : Page
@@ -8,5 +10,9 @@ public partial class ChooseBuildingPage : Page
     {
         // Loads the XAML layout; named controls stay null until this call returns.
         InitializeComponent();
+        var viewModel = App.Services.GetRequiredService<ChooseBuildingViewModel>();
+        DataContext = viewModel;
+        // The list loads each time the page opens.
+        Loaded += (_, _) => viewModel.RefreshCommand.Execute(null);
     }
 }

@@ -1,5 +1,7 @@
 namespace Gatekeeper.Views.Wizard;
 
+using Gatekeeper.ViewModels.Wizard;
+using Microsoft.Extensions.DependencyInjection;
 using System.Windows.Controls;
 
 public partial class ImportMwfPage : Page
@@ -8,5 +10,6 @@ public partial class ImportMwfPage : Page
     {
         // Builds the page from XAML; code touching named controls must follow this.
         InitializeComponent();
+        DataContext = App.Services.GetRequiredService<ImportMwfViewModel>();
     }
 }

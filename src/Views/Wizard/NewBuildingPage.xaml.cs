@@ -1,5 +1,7 @@
 namespace Gatekeeper.Views.Wizard;
 
+using Gatekeeper.ViewModels.Wizard;
+using Microsoft.Extensions.DependencyInjection;
 using System.Windows.Controls;
 
 public partial class NewBuildingPage : Page
@@ -8,5 +10,6 @@ public partial class NewBuildingPage : Page
     {
         // Loads the XAML layout; named controls stay null until this call returns.
         InitializeComponent();
+        DataContext = App.Services.GetRequiredService<NewBuildingViewModel>();
     }
 }

@@ -1,0 +1,6 @@
+namespace Gatekeeper.Models;
+
+/// <summary>
+/// Whether an upload item passed its checks, and why not.
+/// </summary>
+public record VerificationResult(bool Success, string Message);

@@ -1,0 +1,7 @@
+using Paradigm.Desktop.WPF.Mvvm.Services;
+using Paradigm.ParaMeter.API.Client;
+
+namespace Gatekeeper.ViewModels.Wizard;
+
+public class ImportEjbViewModel(IParaMeterClient apiClient, INavigationService navigationService)
+    : ImportViewModel(apiClient, navigationService, ".ejb");
