@@ -38,7 +38,9 @@ namespace Gatekeeper.Core.IPC
 
 		public void Stop()
 		{
-			_server.Disconnect();
+			// While the loop waits for a client there is nothing to disconnect.
+			if (_server.IsConnected)
+				_server.Disconnect();
 		}
 
 		void IDisposable.Dispose()
