@@ -19,9 +19,9 @@ namespace Gatekeeper.Tests
         public async Task PipeHandsOnATextThenDisposesWhileWaiting()
         {
             var received = new TaskCompletionSource<string>();
-            IDisposable server = new IpcServer();
-            ((IpcServer)server).Received += (_, e) => received.TrySetResult(e.Data);
-            ((IpcServer)server).Start(CancellationToken.None);
+            var server = new IpcServer();
+            server.Received += (_, e) => received.TrySetResult(e.Data);
+            server.Start(CancellationToken.None);
 
             using (var client = new NamedPipeClientStream(".", IpcServer.PipeName, PipeDirection.Out))
             {
@@ -33,7 +33,7 @@ namespace Gatekeeper.Tests
 
             // Lets the loop disconnect and wait for the next client, with none coming.
             await Task.Delay(200);
-            server.Dispose();
+            ((IDisposable)server).Dispose();
         }
     }
 }
