@@ -10,8 +10,6 @@ using System.Threading.Tasks;
 
 namespace Gatekeeper.Core;
 
-using TylorsTech.SimpleJsonSettings;
-
 public class CdtProjectUploadVerifier : UploadVerifier
 {
     public override async Task<VerificationResult> Verify(UploadItem item, BuildingModel project)

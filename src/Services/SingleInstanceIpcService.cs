@@ -3,12 +3,6 @@ using CommunityToolkit.Mvvm.Messaging;
 using Gatekeeper.Messages;
 using Microsoft.Extensions.Logging;
 using Paradigm.Desktop.Hosting.SingleInstance;
-using CommunityToolkit.Mvvm.Input;
-using CommunityToolkit.Mvvm.ComponentModel;
-using CommunityToolkit.Mvvm.Messaging;
-using System.Windows.Threading;
-using System.Windows;
-using Gatekeeper.Messages;
 
 namespace Gatekeeper.Services;
 public class SingleInstanceIpcService : IpcServerService
