@@ -36,7 +36,7 @@ public class CdtProjectUploadVerifier : UploadVerifier
         {
             return new VerificationResult(false, "No CDT files found.");
         }
-        var valiationClasses = ValidationHelper.GetValidationTypes();
+        var validationClasses = ValidationHelper.GetValidationTypes();
         foreach (var file in cdtFiles)
         {
             CDTFile fileContents;
@@ -60,11 +60,11 @@ public class CdtProjectUploadVerifier : UploadVerifier
             var pNum = project.Identifier.ProjectNumber;
             // Group 3 of the project pattern is compared with the chosen building's project
             // number; the first mismatch stops the check.
-            var bNum = projectNumberMatch.Groups[3].Value;
+            var cdtNum = projectNumberMatch.Groups[3].Value;
 
-            if (!pNum.Equals(bNum))
+            if (!pNum.Equals(cdtNum))
             {
-                return new VerificationResult(false, $"Project IDs do not match; project: {pNum} and CDT file: {bNum}");
+                return new VerificationResult(false, $"Project IDs do not match; project: {pNum} and CDT file: {cdtNum}");
             }
         }
 
