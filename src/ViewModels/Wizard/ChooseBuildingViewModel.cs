@@ -16,7 +16,6 @@ namespace Gatekeeper.ViewModels.Wizard;
 public partial class ChooseBuildingViewModel : BaseWizardViewModel
 {
     private readonly IParaMeterClient _apiClient;
-    private readonly ILogger<ChooseBuildingViewModel> _logger;
 
     [ObservableProperty]
     private BasicBuildingModel _selectedBuilding;
@@ -35,7 +34,6 @@ public partial class ChooseBuildingViewModel : BaseWizardViewModel
         : base(navigationService)
     { 
         _apiClient = apiClient;
-        _logger = logger;
         _log = logger;
     }
 
@@ -142,17 +140,17 @@ public partial class ChooseBuildingViewModel : BaseWizardViewModel
             }
             else
             {
-                var getProjectsRequest = await _apiClient.ListBuildings(null, false);
+                var buildingsResponse = await _apiClient.ListBuildings(null, false);
 
-                if (getProjectsRequest.Error == null && getProjectsRequest.IsSuccessStatusCode)
+                if (buildingsResponse.Error == null && buildingsResponse.IsSuccessStatusCode)
                 {
-                    Buildings.AddRange(getProjectsRequest.Content.InProjectOrder());
+                    Buildings.AddRange(buildingsResponse.Content.InProjectOrder());
                     State.Loading = false;
                 }
                 else
                 {
-                    State.SetError("Could not get projects.", getProjectsRequest.Error!, RefreshCommand);
-                    _log?.LogError(getProjectsRequest.Error, "Could not refresh projects.");
+                    State.SetError("Could not get projects.", buildingsResponse.Error!, RefreshCommand);
+                    _log?.LogError(buildingsResponse.Error, "Could not refresh projects.");
                 }
             }
         }
